@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Advertisements;
+
+public class DeActivatePause : MonoBehaviour
+{
+    public GameObject Pause;
+
+    void Update()
+    {
+        Pause.SetActive(false);
+    }
+    
+}

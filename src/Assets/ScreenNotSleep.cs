@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ScreenNotSleep : MonoBehaviour
+{
+    private void Start()
+    {
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
+    }
+}

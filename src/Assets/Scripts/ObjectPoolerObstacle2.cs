@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ObjectPoolerObstacle2 : MonoBehaviour
+{
+
+    public GameObject pooledObject;//Obstacle
+    public int pooledAmount;//Obstacle
+
+    List<GameObject> pooledObjects;//Obstacle
+    void Start()
+    {
+        pooledObjects = new List<GameObject>();
+
+        for (int i = 0; i < pooledAmount; i++)
+        {
+            GameObject obj = Instantiate(pooledObject);
+            obj.SetActive(false);
+            pooledObjects.Add(obj);
+        }
+
+    }
+
+    public GameObject GetPooledObject()
+    {
+        for (int i = 0; i < pooledObjects.Count; i++)
+        {
+        }
+        GameObject obj = Instantiate(pooledObject);
+        obj.SetActive(false);
+        pooledObjects.Add(obj);
+        return obj;
+
+
+    }
+
+
+
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ObjectPoolerMonkey : MonoBehaviour {
+
+    public GameObject pooledObject;
+    public int pooledAmount;
+
+    List<GameObject> pooledObjects;
+
+	// Use this for initialization
+	void Start ()
+    {
+        pooledObjects = new List<GameObject>();
+        for(int i=0; i<pooledAmount; i++)
+        {
+            GameObject obj = (GameObject)Instantiate(pooledObject);
+            obj.SetActive(false);
+            pooledObjects.Add(obj);
+        }
+	}
+	
+    public GameObject GetPooledObject()
+    {
+       for(int i=0; i<pooledObjects.Count; i++)
+        {
+        }
+
+        GameObject obj = (GameObject)Instantiate(pooledObject);
+        obj.SetActive(false);
+        pooledObjects.Add(obj);
+        return obj;
+    }
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class ObstacleDistance : MonoBehaviour {
+
+    public Transform generationPoint;
+    public float distanceBetween;
+
+    private ObstacleGenerator theObstacleGenerator;
+
+	// Use this for initialization
+	void Start ()
+    {
+        theObstacleGenerator = FindObjectOfType<ObstacleGenerator>();
+	}
+
+    void FixedUpdate ()
+    {
+        if(transform.position.z < generationPoint.position.z)
+        {
+            transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + distanceBetween);
+            
+            int random1 = Random.Range(1, 4);
+            int random2 = Random.Range(1, 4);
+
+            if (random1 > random2)
+            {
+                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x - 8, transform.position.y + 12.2f, transform.position.z));
+            }
+            else if (random2 == random1)
+            {
+                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x + 3.5f, transform.position.y + 12.2f, transform.position.z));
+            }
+            else
+            {
+                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x -18.8f, transform.position.y + 12.2f, transform.position.z));
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class BoatGenerator : MonoBehaviour
+{
+
+    public GameObject thePlatform;
+    public Transform generationPoint;
+    public float distanceBetween;
+
+    public ObjectPooler theObjectPool;
+
+    // Use this for initialization
+    void Start()
+    {
+        transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 600);
+
+    }
+
+    void FixedUpdate()
+    {
+        if (transform.position.z < generationPoint.position.z)
+        {
+            transform.position = new Vector3(100, 5, transform.position.z + distanceBetween);
+
+            GameObject newPlatform = theObjectPool.GetPooledObject();
+            newPlatform.transform.position = transform.position;
+            newPlatform.transform.rotation = transform.rotation;
+            newPlatform.SetActive(true);
+        }
+    }
+}

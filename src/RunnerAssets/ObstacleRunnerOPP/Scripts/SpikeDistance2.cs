@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class SpikeDistance2 : MonoBehaviour
+{
+    public Transform generationPoint;
+    public float distanceBetween;
+
+    private ObstacleGenerator2 theObstacleGenerator;
+
+    // Use this for initialization
+    void Start()
+    {
+        theObstacleGenerator = FindObjectOfType<ObstacleGenerator2>();
+    }
+
+    void FixedUpdate()
+    {
+        if (transform.position.z < generationPoint.position.z)
+        {
+            transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + distanceBetween);
+
+            theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x + 12, transform.position.y + 4.5f, transform.position.z));
+
+        }
+    }
+}
