@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class BoxObstacleGenerator : MonoBehaviour {
+
+    public ObjectPoolerObstacle coinPool;
+    
+    public void SpawnCoins(Vector3 startPosition)
+    {
+        GameObject newObj = coinPool.GetPooledObject();
+        newObj.transform.position = new Vector3(startPosition.x, startPosition.y, startPosition.z + 100);
+        newObj.SetActive(true);
+    }
+}
