@@ -73,6 +73,8 @@ public class GameLevels : MonoBehaviour
     }
     public void LevelCompleted5()
     {
+        B5 = GameObject.Find("Button (5)").GetComponent<LevelButton5>();
+        B5.Activate();
         SceneManager.LoadScene("Level Menu");
     }
 }
