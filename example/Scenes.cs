@@ -61,7 +61,7 @@ public static class Scenes
         GameObject boy = MakeBox("Competer", "Untagged", new Vector3(0, 0, -5), one, true);
         boy.AddComponent<Animator>();
         CompeterRun boyRun = boy.AddComponent<CompeterRun>();
-        GameObject girl = MakeBox("CompeterGirl", "Untagged", new Vector3(0, 0, -5), one, true);
+        GameObject girl = MakeBox("CompeterGirl", "Untagged", new Vector3(0, 0, -8), one, true);
         girl.AddComponent<Animator>();
         CompeterRunGirl girlRun = girl.AddComponent<CompeterRunGirl>();
 
