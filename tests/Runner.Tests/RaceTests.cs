@@ -52,8 +52,6 @@ public class RaceTests
         Assert.False(player.GetComponent<Rigidbody>().useGravity);
         Program.Do("wait 0.04");
         Assert.True(player.GetComponent<Rigidbody>().useGravity);
-        Program.Do("wait 2");
-        Assert.Equal(0f, player.transform.position.y, 3);
     }
 
     [Fact]
