@@ -187,7 +187,12 @@ namespace UnityEngine
                 for (int j = i + 1; j < boxes.Count; j++)
                 {
                     Collider a = boxes[i], b = boxes[j];
-                    if (a.gameObject == b.gameObject || !Touching(a.transform.position, a, b, true) || !touchingNow.Add((a, b)) || contacts.Contains((a, b)))
+                    if (a.gameObject == b.gameObject || !Touching(a.transform.position, a, b, true))
+                    {
+                        continue;
+                    }
+                    touchingNow.Add((a, b));
+                    if (contacts.Contains((a, b)))
                     {
                         continue;
                     }
