@@ -120,6 +120,15 @@ public class TrackTests
         Assert.All(things, t => Assert.Contains(places, x => Math.Abs(t.transform.position.x - x) < 0.01));
         Assert.All(places, x => Assert.Contains(things, t => Math.Abs(t.transform.position.x - x) < 0.01));
         Assert.NotEqual(Quaternion.identity, things[0].transform.rotation);
+
+        foreach (GameObject thing in things)
+        {
+            thing.SetActive(false);
+        }
+        point.position = new Vector3(0, 0, 700);
+        Engine.Run(0.5f);
+        Assert.Equal(10, GameObject.FindGameObjectsWithTag("Thing").Length);
+        Assert.All(GameObject.FindGameObjectsWithTag("Thing"), t => Assert.Contains(t, things));
     }
 
     [Fact]

@@ -24,6 +24,10 @@ public class ObjectPoolerForCoins : MonoBehaviour
     {
         for (int i = 0; i < pooledObjects.Count; i++)
         {
+            if (pooledObjects[i] != null && !pooledObjects[i].activeInHierarchy)
+            {
+                return pooledObjects[i];
+            }
         }
         GameObject obj = Instantiate(pooledObject);
         obj.SetActive(false);

@@ -25,6 +25,10 @@ public class ObjectPoolerObstacle2 : MonoBehaviour
     {
         for (int i = 0; i < pooledObjects.Count; i++)
         {
+            if (!pooledObjects[i].activeInHierarchy)
+            {
+                return pooledObjects[i];
+            }
         }
         GameObject obj = Instantiate(pooledObject);
         obj.SetActive(false);

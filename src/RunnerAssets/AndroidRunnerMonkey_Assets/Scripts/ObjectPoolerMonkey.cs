@@ -24,6 +24,10 @@ public class ObjectPoolerMonkey : MonoBehaviour {
     {
        for(int i=0; i<pooledObjects.Count; i++)
         {
+            if(!pooledObjects[i].activeInHierarchy)
+            {
+                return pooledObjects[i];
+            }
         }
 
         GameObject obj = (GameObject)Instantiate(pooledObject);
