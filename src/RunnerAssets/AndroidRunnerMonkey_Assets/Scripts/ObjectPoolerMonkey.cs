@@ -14,7 +14,7 @@ public class ObjectPoolerMonkey : MonoBehaviour {
         pooledObjects = new List<GameObject>();
         for(int i=0; i<pooledAmount; i++)
         {
-            GameObject obj = (GameObject)Instantiate(pooledObject);
+            GameObject obj = Instantiate(pooledObject);
             obj.SetActive(false);
             pooledObjects.Add(obj);
         }
@@ -30,7 +30,7 @@ public class ObjectPoolerMonkey : MonoBehaviour {
             }
         }
 
-        GameObject obj = (GameObject)Instantiate(pooledObject);
+        GameObject obj = Instantiate(pooledObject);
         obj.SetActive(false);
         pooledObjects.Add(obj);
         return obj;
