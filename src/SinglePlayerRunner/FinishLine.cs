@@ -46,10 +46,9 @@ public class FinishLine : MonoBehaviour
 
     public void Move()
     {
-        GameObject dist = GameObject.Find("YourCharacter");
-        YourChar getDist = dist.GetComponent<YourChar>();
+        YourChar player = GameObject.Find("YourCharacter").GetComponent<YourChar>();
 
-        transform.position = new Vector3(transform.position.x, transform.position.y, getDist.value + 4000);
+        transform.position = new Vector3(transform.position.x, transform.position.y, player.value + 4000);
     }
 
 }

@@ -99,8 +99,7 @@ public class YourChar : MonoBehaviour
             }
             
         }
-       var pos = this.transform.position;
-        value = pos.z;
+        value = this.transform.position.z;
 
 
 

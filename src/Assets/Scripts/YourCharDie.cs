@@ -29,8 +29,7 @@ public class YourCharDie : MonoBehaviour
         }
 
 
-        var pos = this.transform.position;
-        valuez = pos.z;
+        valuez = this.transform.position.z;
 
     }
 
@@ -41,8 +40,7 @@ public class YourCharDie : MonoBehaviour
         Lose2.LoseByFallMarathon();
         CameraFollowScript.enabled = false;
         FallSound.Play();
-        var pos = this.transform.position;
-        value = pos.x;
+        value = this.transform.position.x;
     }
 
 }
