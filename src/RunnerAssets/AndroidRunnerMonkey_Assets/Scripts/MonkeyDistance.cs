@@ -19,7 +19,7 @@ public class MonkeyDistance : MonoBehaviour {
         {
             transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + distanceBetween);
 
-            theMonkeyGenerator.SpawnCoins(new Vector3(transform.position.x, transform.position.y + 5f, transform.position.z));
+            theMonkeyGenerator.SpawnMonkey(new Vector3(transform.position.x, transform.position.y + 5f, transform.position.z));
             
         }
 	}

@@ -24,16 +24,16 @@ public class MonkeyPushDistance : MonoBehaviour {
 
             if(random1 > random2)
             {
-                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x - 13, transform.position.y - 5, transform.position.z));
+                theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x - 13, transform.position.y - 5, transform.position.z));
 
             }
             else if(random2 == random1) 
             {
-                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x - 3, transform.position.y - 5, transform.position.z));
+                theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x - 3, transform.position.y - 5, transform.position.z));
             }
             else
             {
-                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x + 7, transform.position.y - 5, transform.position.z));
+                theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x + 7, transform.position.y - 5, transform.position.z));
             }
             
         }

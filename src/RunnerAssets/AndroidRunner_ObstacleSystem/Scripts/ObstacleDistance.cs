@@ -24,15 +24,15 @@ public class ObstacleDistance : MonoBehaviour {
 
             if (random1 > random2)
             {
-                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x - 8, transform.position.y + 12.2f, transform.position.z));
+                theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x - 8, transform.position.y + 12.2f, transform.position.z));
             }
             else if (random2 == random1)
             {
-                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x + 3.5f, transform.position.y + 12.2f, transform.position.z));
+                theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x + 3.5f, transform.position.y + 12.2f, transform.position.z));
             }
             else
             {
-                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x -18.8f, transform.position.y + 12.2f, transform.position.z));
+                theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x -18.8f, transform.position.y + 12.2f, transform.position.z));
             }
         }
     }

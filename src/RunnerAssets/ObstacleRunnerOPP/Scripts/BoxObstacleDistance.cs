@@ -25,15 +25,15 @@ public class BoxObstacleDistance : MonoBehaviour
 
             if (random1 > random2)
             {
-                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x, transform.position.y, transform.position.z));
+                theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x, transform.position.y, transform.position.z));
             }
             else if (random2 == random1)
             {
-                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x + 9.5f, transform.position.y, transform.position.z));
+                theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x + 9.5f, transform.position.y, transform.position.z));
             }
             else
             {
-                theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x - 8, transform.position.y, transform.position.z));
+                theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x - 8, transform.position.y, transform.position.z));
             }
         }
     }

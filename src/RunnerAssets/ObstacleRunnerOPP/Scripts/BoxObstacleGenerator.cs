@@ -4,7 +4,7 @@ public class BoxObstacleGenerator : MonoBehaviour {
 
     public ObjectPoolerObstacle coinPool;
     
-    public void SpawnCoins(Vector3 startPosition)
+    public void SpawnObstacle(Vector3 startPosition)
     {
         GameObject newObj = coinPool.GetPooledObject();
         newObj.transform.position = new Vector3(startPosition.x, startPosition.y, startPosition.z + 100);

@@ -19,7 +19,7 @@ public class SpikeDistance : MonoBehaviour
         {
             transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + distanceBetween);
 
-            theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x - 13, transform.position.y + 4.5f, transform.position.z));
+            theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x - 13, transform.position.y + 4.5f, transform.position.z));
 
         }
     }

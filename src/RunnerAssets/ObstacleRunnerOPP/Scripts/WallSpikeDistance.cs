@@ -18,7 +18,7 @@ public class WallSpikeDistance : MonoBehaviour {
         {
             transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + distanceBetween);
 
-            theObstacleGenerator.SpawnCoins(new Vector3(transform.position.x - 10.3f, transform.position.y + 4.5f, transform.position.z));
+            theObstacleGenerator.SpawnObstacle(new Vector3(transform.position.x - 10.3f, transform.position.y + 4.5f, transform.position.z));
 
         }
     }
