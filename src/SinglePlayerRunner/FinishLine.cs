@@ -27,15 +27,15 @@ public class FinishLine : MonoBehaviour
 
             Smoo.WinAnim();
 
-            GameObject[] Stages = GameObject.FindGameObjectsWithTag("Box");
+            GameObject[] Boxes = GameObject.FindGameObjectsWithTag("Box");
 
-            foreach (GameObject Stage in Stages)
-                GameObject.Destroy(Stage);
+            foreach (GameObject Box in Boxes)
+                GameObject.Destroy(Box);
 
-            GameObject[] Stages2 = GameObject.FindGameObjectsWithTag("AddToken");
+            GameObject[] Tokens = GameObject.FindGameObjectsWithTag("AddToken");
 
-            foreach (GameObject Stage in Stages2)
-                GameObject.Destroy(Stage);
+            foreach (GameObject Token in Tokens)
+                GameObject.Destroy(Token);
         }
     }
 

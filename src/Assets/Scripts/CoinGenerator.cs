@@ -7,11 +7,11 @@ public class CoinGenerator : MonoBehaviour
     public void SpawnCoins(Vector3 startPosition)
     {
 
-        GameObject nextPlatform = coinPool.GetPooledObject();
+        GameObject newCoin = coinPool.GetPooledObject();
 
-        nextPlatform.transform.position = new Vector3(startPosition.x, startPosition.y, startPosition.z + 100f);
+        newCoin.transform.position = new Vector3(startPosition.x, startPosition.y, startPosition.z + 100f);
 
-        nextPlatform.SetActive(true);
+        newCoin.SetActive(true);
 
         
 
