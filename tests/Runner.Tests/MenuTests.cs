@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// The menu jobs, through the example's scenes and buttons.
+// The menus, through the example's scenes and buttons.
 public class MenuTests
 {
     public MenuTests()

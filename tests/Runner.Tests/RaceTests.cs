@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The race jobs, through the example's Level 1 and its commands.
+// The race, through the example's Level 1 and its commands.
 public class RaceTests
 {
     readonly YourChar player;

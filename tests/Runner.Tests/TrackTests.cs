@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// The track jobs: generators that no scene of the example holds, each set up in a scene of its own
+// The track: generators that no scene of the example holds, each set up in a scene of its own
 // with a generation point, the destruction point PD and a prefab tagged Thing.
 public class TrackTests
 {
